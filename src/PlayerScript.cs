@@ -48,6 +48,7 @@ public class PlayerScript : MonoBehaviour
     public void CheckFunkValue()
     {
         // Reset tracked things
+        playerMatchPenalty = playerBloodyPenalty = 0;
         hatScript.CheckHat();
         topScript.CheckTop();
         bottomScript.CheckBottom();
